@@ -16,7 +16,7 @@ namespace RaltaTo
         private void SetCultureToInvariant()
         {
             var type = typeof(CultureInfo);
-            var unknown = CultureInfo.InvariantCulture;
+            var invariantCulture = CultureInfo.InvariantCulture;
             try
             {
                 type.InvokeMember(
@@ -24,13 +24,13 @@ namespace RaltaTo
                     System.Reflection.BindingFlags.Static |
                     System.Reflection.BindingFlags.SetField |
                     System.Reflection.BindingFlags.NonPublic,
-                    null, unknown, new object[] { unknown });
+                    null, invariantCulture, new object[] { invariantCulture });
                 type.InvokeMember(
                     "s_userDefaultUICulture",
                     System.Reflection.BindingFlags.Static |
                     System.Reflection.BindingFlags.SetField |
                     System.Reflection.BindingFlags.NonPublic,
-                    null, unknown, new object[] { unknown });
+                    null, invariantCulture, new object[] { invariantCulture });
             }
             catch
             { }
