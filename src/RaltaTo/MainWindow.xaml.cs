@@ -12,15 +12,15 @@ namespace RaltaTo
         public MainWindow()
         {
             InitializeComponent();
-            LoadOrDoStuff(false);
+            LoadOrToggleLock(false);
         }
 
         private void but_Click(object sender, RoutedEventArgs e)
         {
-            LoadOrDoStuff(true);
+            LoadOrToggleLock(true);
         }
 
-        private void LoadOrDoStuff(bool switchVal)
+        private void LoadOrToggleLock(bool toggleLock)
         {
             string licenseLock = null;
             try
@@ -39,7 +39,7 @@ namespace RaltaTo
                         if (!bool.TryParse(licenseLock, out locked))
                             locked = false;
 
-                        if (switchVal)
+                        if (toggleLock)
                         {
                             locked = !locked;
                             key.SetValue("Lock", locked);
